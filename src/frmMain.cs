@@ -182,8 +182,8 @@ namespace OziGoogle
                                                 waypoints.Add(new waypoint(Name + "_point_" + (p+1).ToString(), Long, Lat, Height));
                                             }
                                         }
-                                        tracks.Add(new track(Name,waypoints));
                                     }
+                                    tracks.Add(new track(Name,waypoints));
                                 }
                             }
                         }
