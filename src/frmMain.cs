@@ -15,7 +15,7 @@ namespace OziGoogle
     {
         XmlNamespaceManager manager;
         /// <summary>
-        /// Both lists stay null until a loaded file has the matching folder.
+        /// Both lists stay null until a file is loaded, and each load fills them anew.
         /// </summary>
         List<waypoint> waypoints;
         
@@ -61,6 +61,7 @@ namespace OziGoogle
                     if (list is XPathNodeIterator)
                     {
                         XPathNodeIterator List = (XPathNodeIterator)list;
+                        waypoints = new List<waypoint>();
 
 
                         while (List.MoveNext())
@@ -73,10 +74,6 @@ namespace OziGoogle
                             xmldoc2.LoadXml(List.Current.OuterXml);
 
                             XmlNodeList GEptLists = xmldoc2.GetElementsByTagName("Placemark");
-                            if (GEptLists.Count > 0)
-                            {
-                                waypoints = new List<waypoint>();
-                            }
                             for (int t = 0; t < GEptLists.Count; t++)
                             {
                                 string name = "?";
@@ -97,7 +94,7 @@ namespace OziGoogle
                                 XmlNodeList GEptList_Coordinates = xmldoc3.GetElementsByTagName("coordinates");
                                 if (GEptList_Coordinates.Count > 0)
                                 {
-                                    string Coordinates = GEptList_Coordinates.Item(0).InnerText;
+                                    string Coordinates = GEptList_Coordinates.Item(0).InnerText.Trim();
                                     int i1 = Coordinates.IndexOf(",", 0);
                                     // A KML point is "longitude,latitude,altitude", longitude
                                     // first; "37.6,55.7,150" gives Long 37.6, Lat 55.7, Height
@@ -122,6 +119,7 @@ namespace OziGoogle
                     if (list is XPathNodeIterator)
                     {
                         XPathNodeIterator List = (XPathNodeIterator)list;
+                        tracks = new List<track>();
 
 
                         while (List.MoveNext())
@@ -138,7 +136,6 @@ namespace OziGoogle
                             if (list_path is XPathNodeIterator)
                             {
                                 XPathNodeIterator List_path = (XPathNodeIterator)list_path;
-                                tracks = new List<track>();
                                 while (List_path.MoveNext())
                                 {
                                     string Name = "?";
@@ -161,11 +158,11 @@ namespace OziGoogle
                                     List<waypoint> waypoints = new List<waypoint>();
                                     for (int i = 0; i < GEptList_Coordinates.Count; i++)
                                     {
-                                        // Tuples are split on single spaces after trimming. Only
+                                        // Tuples are split on any run of white space. Only
                                         // pieces with exactly three comma-separated parts become
                                         // points; any other piece is skipped.
                                         string Coordinates = GEptList_Coordinates.Item(i).InnerText.Trim();
-                                        string[] str_Coordinates = Coordinates.Split(new char[] { ' ' });
+                                        string[] str_Coordinates = Coordinates.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                                         for (int p = 0; p < str_Coordinates.Length; p++)
                                         {
                                             string[] values = str_Coordinates[p].Split(new char[] {','});
@@ -435,8 +432,8 @@ namespace OziGoogle
                     {
                         outfile.Write(Str_Save);
                     }
+                    status.Text = "Путевые точки записаны в файл: " + dlgSaveFile.FileName;
                 }
-                status.Text = "Путевые точки записаны в файл: " + dlgSaveFile.FileName;
             }
             catch (Exception Err)
             {
@@ -512,11 +509,10 @@ namespace OziGoogle
                         {
                             outfile.Write(Str_Save);
                         }
-                        
+                        status.Text = "Путь сохранён в файле: " + dlgSaveFile.FileName;
                     }
                     
                 }
-                status.Text = "Путь сохранён в файле: " + dlgSaveFile.FileName;
             }
             catch (Exception Err)
             {

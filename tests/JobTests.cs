@@ -9,13 +9,13 @@ namespace OziGoogle.Tests
     {
         const string Trip =
             "<Folder><name>Waypoints</name>"
-            + "<Placemark><name>Home</name><Point><coordinates>37.6,55.7,100</coordinates></Point></Placemark>"
+            + "<Placemark><name>Home</name><Point><coordinates>\n    37.6,55.7,100\n  </coordinates></Point></Placemark>"
             + "<Placemark><name>Lake</name><Point><coordinates>38.1,56.2,0</coordinates></Point></Placemark>"
             + "<Placemark><name>Hill</name><Point><coordinates>39.0,57.0,200</coordinates></Point></Placemark>"
             + "</Folder><Folder><name>Tracks</name>"
             + "<Folder><name>Route</name><Placemark><LineString><coordinates>37.6,55.7,100 37.7,55.8,0</coordinates></LineString></Placemark></Folder>"
             + "<Folder><name>Walk</name><Placemark><LineString><coordinates>30,50,0 31,51,0</coordinates></LineString></Placemark>"
-            + "<Placemark><LineString><coordinates>32,52,0</coordinates></LineString></Placemark></Folder>"
+            + "<Placemark><LineString><coordinates>32,52,0\n\t33,53,0</coordinates></LineString></Placemark></Folder>"
             + "</Folder>";
 
         static string[] Column(ListView list, int sub)
@@ -42,7 +42,15 @@ namespace OziGoogle.Tests
 
                 ui.Select(0, 1, 1);
                 Assert.Equal(new[] { "№", "Долгота", "Широта", "Высота" }, ui.List.Columns.Cast<ColumnHeader>().Select(c => c.Text));
-                Assert.Equal(new[] { "30", "31", "32" }, Column(ui.List, 1));
+                Assert.Equal(new[] { "30", "31", "32", "33" }, Column(ui.List, 1));
+
+                // A second file replaces both lists: no Waypoints folder leaves none, and every
+                // Tracks folder adds its tracks.
+                ui.Open("<Folder><name>Tracks</name><Folder><name>A</name></Folder></Folder>"
+                    + "<Folder><name>Tracks</name><Folder><name>B</name></Folder></Folder>");
+                Assert.Equal(new[] { "A", "B" }, ui.Tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                ui.Select(0, 0);
+                Assert.Empty(ui.List.Items);
             }
         }
 
