@@ -21,7 +21,7 @@ namespace OziGoogle
         private GroupBox grpProperty;
         private ToolStrip toolStripProperty;
         private ToolStripButton toolStripAllCheck;
-        private ToolStripButton toolStripButton1;
+        private ToolStripButton toolStripAllUncheck;
         private ListView listViewDetails;
         private ToolStripButton toolStripSave;
         private GroupBox grpGoogle;
@@ -60,7 +60,7 @@ namespace OziGoogle
             this.grpProperty = new GroupBox();
             this.toolStripProperty = new ToolStrip();
             this.toolStripAllCheck = new ToolStripButton();
-            this.toolStripButton1 = new ToolStripButton();
+            this.toolStripAllUncheck = new ToolStripButton();
             this.toolStripSave = new ToolStripButton();
             this.listViewDetails = new ListView();
             this.dlgSaveFile = new SaveFileDialog();
@@ -174,7 +174,7 @@ namespace OziGoogle
             this.toolStripProperty.Items.AddRange(new ToolStripItem[]
             {
                 this.toolStripAllCheck,
-                this.toolStripButton1,
+                this.toolStripAllUncheck,
                 this.toolStripSave
             });
             this.toolStripProperty.Location = new Point(3, 16);
@@ -190,13 +190,13 @@ namespace OziGoogle
             this.toolStripAllCheck.Size = new Size(28, 28);
             this.toolStripAllCheck.Text = "All check";
             this.toolStripAllCheck.Click += new EventHandler(this.toolStripAllCheck_Click);
-            this.toolStripButton1.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            this.toolStripButton1.Image = (Image)componentResourceManager.GetObject("toolStripButton1.Image");
-            this.toolStripButton1.ImageTransparentColor = Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new Size(28, 28);
-            this.toolStripButton1.Text = "All uncheck";
-            this.toolStripButton1.Click += new EventHandler(this.toolStripButton1_Click);
+            this.toolStripAllUncheck.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            this.toolStripAllUncheck.Image = (Image)componentResourceManager.GetObject("toolStripAllUncheck.Image");
+            this.toolStripAllUncheck.ImageTransparentColor = Color.Magenta;
+            this.toolStripAllUncheck.Name = "toolStripAllUncheck";
+            this.toolStripAllUncheck.Size = new Size(28, 28);
+            this.toolStripAllUncheck.Text = "All uncheck";
+            this.toolStripAllUncheck.Click += new EventHandler(this.toolStripAllUncheck_Click);
             this.toolStripSave.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.toolStripSave.Image = (Image)componentResourceManager.GetObject("toolStripSave.Image");
             this.toolStripSave.ImageTransparentColor = Color.Magenta;

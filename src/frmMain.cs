@@ -560,7 +560,7 @@ namespace OziGoogle
             }
 
         }
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolStripAllUncheck_Click(object sender, EventArgs e)
         {
             SetCheck(false);
         }

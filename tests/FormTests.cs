@@ -12,7 +12,7 @@ namespace OziGoogle.Tests
             using (Ui ui = new Ui())
             {
                 Assert.NotNull(ui.Main.Icon);
-                foreach (string name in new[] { "toolStripAllCheck", "toolStripButton1", "toolStripSave" })
+                foreach (string name in new[] { "toolStripAllCheck", "toolStripAllUncheck", "toolStripSave" })
                     Assert.NotNull(ui.Item(ui.Toolbar, name).Image);
             }
         }

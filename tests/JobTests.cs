@@ -75,7 +75,7 @@ namespace OziGoogle.Tests
             {
                 ui.Open(Trip);
                 ui.Select(0, 0);
-                ui.Item(ui.Toolbar, "toolStripButton1").PerformClick();
+                ui.Item(ui.Toolbar, "toolStripAllUncheck").PerformClick();
                 Assert.True(ui.List.Items.Cast<ListViewItem>().All(i => !i.Checked));
 
                 ui.List.Items[1].Selected = true;
