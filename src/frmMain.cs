@@ -50,7 +50,7 @@ namespace OziGoogle
                     string url = root.GetAttribute("xmlns");
 
 
-                    XPathNavigator navigator = (XPathNavigator)xmldoc.CreateNavigator();
+                    XPathNavigator navigator = xmldoc.CreateNavigator();
                     manager = new XmlNamespaceManager(navigator.NameTable);
 
                     manager.AddNamespace("ns", url);
@@ -95,7 +95,6 @@ namespace OziGoogle
                                 if (GEptList_Coordinates.Count > 0)
                                 {
                                     string Coordinates = GEptList_Coordinates.Item(0).InnerText.Trim();
-                                    int i1 = Coordinates.IndexOf(",", 0);
                                     // A KML point is "longitude,latitude,altitude", longitude
                                     // first; "37.6,55.7,150" gives Long 37.6, Lat 55.7, Height
                                     // 150. With fewer than three parts the indexing throws, and
@@ -104,8 +103,7 @@ namespace OziGoogle
                                     Long = str_Coordinates[0];
                                     Lat = str_Coordinates[1];
                                     Height = str_Coordinates[2];
-                                    waypoint W = new waypoint(name, Long, Lat, Height);
-                                    waypoints.Add(W);
+                                    waypoints.Add(new waypoint(name, Long, Lat, Height));
                                 }
                             }
                         }
@@ -127,7 +125,7 @@ namespace OziGoogle
                             XmlDocument xmldoc2 = new XmlDocument();
                             xmldoc2.LoadXml(List.Current.OuterXml);
 
-                            XPathNavigator nav = (XPathNavigator)xmldoc2.CreateNavigator();
+                            XPathNavigator nav = xmldoc2.CreateNavigator();
 
                             // The path is relative to the document node, so it selects the Folder
                             // children of the Tracks folder, one track per sub-folder.
@@ -356,8 +354,7 @@ namespace OziGoogle
                 // bar.
                 if (parent.Parent == null)
                 {
-                    int index = Node.Index;
-                    if (index == 0) SaveWaypoints2Ozi();
+                    if (Node.Index == 0) SaveWaypoints2Ozi();
                 }
                 else
                 {
